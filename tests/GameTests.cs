@@ -1,10 +1,136 @@
 using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // One class: the stand-in's scene is shared, so the tests run one after another.
 public class GameTests
 {
+    static GameObject Find(string name)
+    {
+        return Program.Active().FirstOrDefault(go => go.name == name);
+    }
+
+    static RectTransform Rect(string name)
+    {
+        return (RectTransform)Find(name).transform;
+    }
+
+    // From the start, Go and its transition to the games menu.
+    static void OpenGames()
+    {
+        Scene.Build();
+        Player.Frame();
+        Program.Command("click Go");
+        Player.Run(0.2f);
+    }
+
+    [Fact]
+    public void IntroSlidesInPlaySlidesHomeAwayAndHomeButtonBringsItBack()
+    {
+        Scene.Build();
+        Player.Run(1f);
+        Assert.InRange(Rect("Logo").anchoredPosition.y, 1f, 1919f);
+        Player.Run(1.1f);
+        Assert.Equal(0f, Rect("Logo").anchoredPosition.y);
+        Assert.Equal(0f, Rect("Leaf").anchoredPosition.y);
+        Program.Command("click Play");
+        Player.Run(2f);
+        Assert.NotNull(Find("Games"));
+        Assert.True(Rect("Home").anchoredPosition.y > 0);
+        Player.Run(2f);
+        Assert.Null(Find("Home"));
+
+        GameObject home = Scene.Roots[2].transform.GetChild(0).gameObject;
+        home.GetComponent<Home>().HomeButtonOnClick(Time.time, Find("Games"));
+        Player.Run(0.5f);
+        Assert.True(Rect("Home").anchoredPosition.y > 0);
+        Assert.NotNull(Find("Games"));
+        Player.Run(0.6f);
+        Assert.Equal(0f, Rect("Home").anchoredPosition.y);
+        Assert.Null(Find("Games"));
+    }
+
+    [Fact]
+    public void GoRunsTheTransitionFramesThenShowsGames()
+    {
+        Scene.Build();
+        Player.Frame();
+        Program.Command("click Go");
+        Player.Run(2 / 60f);
+        Assert.Equal("transition 3", Find("Transition").GetComponent<Image>().sprite.name);
+        Assert.NotNull(Find("Home"));
+        Player.Frame();
+        Assert.Null(Find("Home"));
+        Assert.NotNull(Find("Games"));
+        Player.Run(0.1f);
+        Assert.Null(Find("Transition"));
+    }
+
+    [Fact]
+    public void EachGameOpensThroughTheTransitionAndBackReturns()
+    {
+        OpenGames();
+        foreach (string game in new[] { "GameOne", "GameThree", "Body", "GameTwo" })
+        {
+            Program.Command("click " + game);
+            Player.Run(0.2f);
+            Assert.Null(Find("Games"));
+            Assert.NotNull(Find(game == "Body" ? "BodyGame" : game));
+            if (game == "GameTwo") break;
+            Program.Command("click Back");
+            Player.Run(0.2f);
+            Assert.NotNull(Find("Games"));
+        }
+    }
+
+    [Fact]
+    public void MenuButtonSlidesTheSideMenuInAndOut()
+    {
+        OpenGames();
+        Program.Command("click MenuButton");
+        Player.Run(0.6f);
+        Assert.Equal(0f, Rect("MenuGroup").anchoredPosition.x);
+        Assert.Equal(-270f, Rect("Header").offsetMax.x);
+        Program.Command("click MenuButton");
+        Player.Run(0.6f);
+        Assert.Equal(270f, Rect("MenuGroup").anchoredPosition.x);
+        Assert.Equal(0f, Rect("Header").offsetMax.x);
+    }
+
+    [Fact]
+    public void GridFitsItsLayoutElementWidth()
+    {
+        OpenGames();
+        GridLayoutGroup grid = Find("Grid").GetComponent<GridLayoutGroup>();
+        Assert.Equal(300f, grid.cellSize.x);
+        Assert.Equal(3, grid.constraintCount);
+        Rect("Buttons").sizeDelta = new Vector2(240, 900);
+        Player.Frame();
+        Assert.Equal(240f, grid.cellSize.x);
+        Assert.Equal(1, grid.constraintCount);
+    }
+
+    [Fact]
+    public void BannerLoadsAtTheBottom()
+    {
+        StringWriter log = new StringWriter();
+        TextWriter standardError = Console.Error;
+        Console.SetError(log);
+        try
+        {
+            Scene.Build();
+            Player.Frame();
+        }
+        finally
+        {
+            Console.SetError(standardError);
+        }
+        Assert.Contains("Banner 320x50 at Bottom", log.ToString());
+    }
+
     [Fact]
     public void EaseInRunsFromValueToZeroAndOutGrows()
     {

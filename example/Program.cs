@@ -1,0 +1,100 @@
+// Plays Unity's part: builds the scene, runs a frame, then turns typed commands into taps, waits
+// and a print of what the screen shows. Debug.Log goes to standard error, as Unity's player log.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Scene.Build();
+        Player.Frame();
+        string line;
+        while ((line = Console.ReadLine()) != null) Command(line);
+    }
+
+    public static void Command(string line)
+    {
+        string[] words = line.Trim().Split(' ', 2);
+        string rest = words.Length > 1 ? words[1].Trim() : "";
+        switch (words[0])
+        {
+            case "":
+                break;
+            case "click":
+                GameObject button = Active().FirstOrDefault(go => go.name == rest && go.GetComponent<Button>() is Button b && b.interactable);
+                if (button == null) Console.WriteLine("nothing active to click is named " + rest);
+                else Safely(button.GetComponent<Button>().onClick.Invoke);
+                break;
+            case "wait":
+                Player.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                break;
+            case "show":
+                foreach (GameObject root in Scene.Roots) Show(root, 0);
+                break;
+            default:
+                Console.WriteLine("commands: click NAME, wait SECONDS, show");
+                break;
+        }
+    }
+
+    // Every active object of the scene, depth first.
+    public static IEnumerable<GameObject> Active()
+    {
+        return Scene.Roots.SelectMany(Tree).Where(go => go.activeInHierarchy);
+    }
+
+    static IEnumerable<GameObject> Tree(GameObject go)
+    {
+        return new[] { go }.Concat(go.transform.Cast<Transform>().SelectMany(child => Tree(child.gameObject)));
+    }
+
+    // As Unity does, an exception in a handler is logged and the game goes on.
+    static void Safely(Action action)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception e)
+        {
+            Debug.Log(e);
+        }
+    }
+
+    static void Show(GameObject go, int depth)
+    {
+        if (!go.activeSelf) return;
+        string line = new string(' ', depth * 2) + go.name;
+        RectTransform rect = (RectTransform)go.transform;
+        if (go.GetComponent<Image>() is Image image) line += (image.sprite ? " image=" + image.sprite.name : "") + Tint(image.color);
+        if (go.GetComponent<RawImage>() is RawImage raw) line += " texture=" + raw.texture?.name + Tint(raw.color) + " uv=" + raw.uvRect;
+        if (go.GetComponent<Text>() is Text text) line += " text=\"" + text.text + "\"";
+        if (rect.localPosition.x != 0 || rect.localPosition.y != 0) line += " pos=" + V(rect.localPosition.x, rect.localPosition.y);
+        Vector3 angles = rect.eulerAngles;
+        if (angles.x != 0 || angles.y != 0 || angles.z != 0) line += " rot=" + V(angles.x, angles.y, angles.z);
+        Vector3 scale = rect.localScale;
+        if (scale.x != 1 || scale.y != 1 || scale.z != 1) line += " scale=" + V(scale.x, scale.y, scale.z);
+        if (rect.sizeDelta.x != 0 || rect.sizeDelta.y != 0) line += " size=" + V(rect.sizeDelta.x, rect.sizeDelta.y);
+        if (go.GetComponent<GridLayoutGroup>() is GridLayoutGroup grid) line += " cells=" + V(grid.cellSize.x, grid.cellSize.y) + " columns=" + grid.constraintCount;
+        if (go.GetComponent<AudioSource>() is AudioSource audio) line += " clip=" + audio.clip?.name + (audio.isPlaying ? " playing" : "");
+        if (go.GetComponent<Animator>() is Animator animator) line += " animator=" + animator.state;
+        if (go.GetComponent<Button>() is Button button && !button.interactable) line += " not-interactable";
+        Console.WriteLine(line);
+        foreach (Transform child in go.transform) Show(child.gameObject, depth + 1);
+    }
+
+    static string Tint(Color c)
+    {
+        return c.r == 1 && c.g == 1 && c.b == 1 && c.a == 1 ? "" : " color=" + c;
+    }
+
+    static string V(params float[] values)
+    {
+        return "(" + string.Join(", ", values.Select(v => v.ToString("0.##", CultureInfo.InvariantCulture))) + ")";
+    }
+}

@@ -1,0 +1,178 @@
+// Plays Unity's part: builds in code the scene that Unity would load, with blank placeholder art and
+// sound, and sets each public field as the inspector would.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public static class Scene
+{
+    public static readonly List<GameObject> Roots = new List<GameObject>();
+
+    public static void Build()
+    {
+        Player.Clear();
+        Roots.Clear();
+        Screen.SetResolution(1080, 1920, false);
+
+        Root("Main Camera").AddComponent<Camera>();
+        Root("Ads").AddComponent<AdsBanner>();
+        GameObject canvas = Root("Canvas");
+        Rect(canvas).sizeDelta = new Vector2(Screen.width, Screen.height);
+
+        // Home
+        GameObject home = Make("Home", canvas, typeof(Home));
+        GameObject begin = Make("Begin", home);
+        begin.tag = "Begin";
+        Stretch(begin);
+        GameObject logoPanel = Make("LogoPanel", begin);
+        Stretch(logoPanel);
+        GameObject logo = Make("Logo", logoPanel, typeof(Image));
+        logo.tag = "logo";
+        logo.GetComponent<Image>().sprite = Art("logo");
+        Rect(logo).sizeDelta = new Vector2(800, 400);
+        GameObject leaf = Make("Leaf", begin, typeof(Image));
+        leaf.tag = "leaf";
+        leaf.GetComponent<Image>().sprite = Art("leaf");
+        Rect(leaf).sizeDelta = new Vector2(1080, 600);
+        Begin beginScript = begin.AddComponent<Begin>();
+        Button("Play", begin, beginScript.Playbutton);
+        PlayButton go = Button("Go", home).AddComponent<PlayButton>();
+        Click(go.gameObject, go.ButtonClick);
+
+        // Games
+        GameObject games = Make("Games", canvas);
+        Stretch(games);
+        GameButton gameButton = games.AddComponent<GameButton>();
+        foreach (string side in new[] { "Left", "Right" })
+        {
+            Leaf leafScript = Make("Leaf" + side, games, typeof(Image)).AddComponent<Leaf>();
+            leafScript.direction = side == "Left" ? HomeAnim.Direction.Left : HomeAnim.Direction.Right;
+            Rect(leafScript.gameObject).sizeDelta = new Vector2(300, 300);
+        }
+        GameObject layout = Make("Buttons", games, typeof(LayoutElement));
+        Rect(layout).sizeDelta = new Vector2(900, 900);
+        GameObject grid = Make("Grid", layout, typeof(GridLayoutGroup), typeof(fit_alphabet));
+        Button("GameOne", grid, gameButton.GameOneButtonClick).AddComponent<Alpha>();
+        Button("GameTwo", grid, gameButton.GameTwoButtonClick).AddComponent<Alpha>();
+        Button("GameThree", grid, gameButton.GameThreeButtonClick).AddComponent<Alpha>();
+        Button("Body", grid, gameButton.ButtonClick).AddComponent<Alpha>();
+        GameObject header = Make("Header", games, typeof(Image));
+        header.tag = "header";
+        RectTransform headerRect = Rect(header);
+        headerRect.anchorMin = new Vector2(0, 1);
+        headerRect.anchorMax = new Vector2(1, 1);
+        headerRect.sizeDelta = new Vector2(0, 200);
+        GameObject menu = Make("Menu", games, typeof(Image));
+        GameObject menuGroup = Make("MenuGroup", games, typeof(Image));
+        DynamicMenu dynamicMenu = menu.AddComponent<DynamicMenu>();
+        dynamicMenu.dynamicGroup = menuGroup;
+        dynamicMenu.enabled = false;
+        dynamicGroup group = menuGroup.AddComponent<dynamicGroup>();
+        group.Dynamic = menu;
+        Button("MenuButton", games, group.MenuButton);
+        games.SetActive(false);
+
+        // The screens
+        GameObject gameOne = Hidden("GameOne", canvas);
+        HomeButton homeButton = gameOne.AddComponent<HomeButton>();
+        homeButton.Games = games;
+        gameOne.AddComponent<FixHeight>();
+        Button("Back", gameOne, homeButton.GameOneButtonClick);
+
+        GameObject gameTwo = Root("GameTwo");
+        Rect(gameTwo).sizeDelta = new Vector2(Screen.width, Screen.height);
+        gameTwo.SetActive(false);
+
+        GameObject gameThree = Hidden("GameThree", canvas);
+        GameOneButton gameThreeBack = gameThree.AddComponent<GameOneButton>();
+        gameThreeBack.to = games;
+        Button("Back", gameThree, gameThreeBack.ButtonClick);
+
+        GameObject bodyGame = Hidden("BodyGame", canvas);
+        BodyTranstion bodyBack = bodyGame.AddComponent<BodyTranstion>();
+        bodyBack.to = games;
+        Button("Back", bodyGame, bodyBack.ButtonClick);
+
+        gameButton.GameOne = gameOne;
+        gameButton.GameTwo = gameTwo;
+        gameButton.GameThree = gameThree;
+        gameButton.to = bodyGame;
+
+        // Last, the transition over every screen
+        GameObject transitionObject = Make("Transition", canvas, typeof(Image));
+        Stretch(transitionObject);
+        Transition transition = transitionObject.AddComponent<Transition>();
+        transition.TransitionSprites = new[] { Art("transition 1"), Art("transition 2"), Art("transition 3") };
+        transitionObject.GetComponent<Image>().sprite = transition.TransitionSprites[0];
+        transitionObject.SetActive(false);
+        foreach (Transition t in new Transition[] { gameButton, homeButton, gameThreeBack, bodyBack }) t.transition1 = transitionObject;
+        go.transition1 = transitionObject;
+        go.Homepage = home;
+        go.GamePage = games;
+        beginScript.game = games;
+    }
+
+    static GameObject Root(string name)
+    {
+        GameObject root = new GameObject(name);
+        Roots.Add(root);
+        return root;
+    }
+
+    static GameObject Make(string name, GameObject parent, params Type[] components)
+    {
+        GameObject made = new GameObject(name);
+        made.transform.SetParent(parent.transform);
+        foreach (Type type in components) made.AddComponent(type);
+        return made;
+    }
+
+    // A screen: stretched over the canvas, hidden until a transition opens it.
+    static GameObject Hidden(string name, GameObject canvas)
+    {
+        GameObject screen = Make(name, canvas);
+        Stretch(screen);
+        screen.SetActive(false);
+        return screen;
+    }
+
+    static GameObject Button(string name, GameObject parent, UnityAction onClick = null)
+    {
+        GameObject button = Make(name, parent, typeof(Image), typeof(Button));
+        button.GetComponent<Image>().sprite = Art(name);
+        if (onClick != null) Click(button, onClick);
+        return button;
+    }
+
+    static void Click(GameObject button, UnityAction onClick)
+    {
+        button.GetComponent<Button>().onClick.AddListener(onClick);
+    }
+
+    static RectTransform Rect(GameObject gameObject)
+    {
+        return (RectTransform)gameObject.transform;
+    }
+
+    static void Stretch(GameObject gameObject)
+    {
+        Rect(gameObject).anchorMin = new Vector2(0, 0);
+        Rect(gameObject).anchorMax = new Vector2(1, 1);
+    }
+
+    // Blank placeholder art, named.
+    static Sprite Art(string name)
+    {
+        Sprite sprite = Sprite.Create(new Texture2D(1, 1), new UnityEngine.Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100);
+        sprite.name = name;
+        return sprite;
+    }
+
+    // Blank placeholder sound of a second, named.
+    static AudioClip Sound(string name)
+    {
+        return AudioClip.Create(name, 44100, 1, 44100, false);
+    }
+}

@@ -2,6 +2,7 @@
 // sound, and sets each public field as the inspector would.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -18,6 +19,15 @@ public static class Scene
 
         Root("Main Camera").AddComponent<Camera>();
         Root("Ads").AddComponent<AdsBanner>();
+        GameObject prefabs = Root("Prefabs");
+        prefabs.SetActive(false);
+        GameObject letterPrefab = Make("Letter", prefabs, typeof(Image), typeof(Button));
+        string[] letters = Enumerable.Range(0, 26).Select(i => ((char)('a' + i)).ToString()).ToArray();
+        Sprite[] letterArt = letters.Select(Art).ToArray();
+        Sprite[] animalArt = letters.Select(letter => Art(Animals.GetAnimal(letter))).ToArray();
+        AudioClip[] letterSounds = letters.Select(Sound).ToArray();
+        AudioClip[] animalSounds = letters.Select(letter => Sound(Animals.GetAnimal(letter))).ToArray();
+
         GameObject canvas = Root("Canvas");
         Rect(canvas).sizeDelta = new Vector2(Screen.width, Screen.height);
 
@@ -79,6 +89,22 @@ public static class Scene
         HomeButton homeButton = gameOne.AddComponent<HomeButton>();
         homeButton.Games = games;
         gameOne.AddComponent<FixHeight>();
+        GameObject background = Make("Background", gameOne, typeof(Image), typeof(BG));
+        Stretch(background);
+        GameObject lettersObject = Make("Letters", gameOne, typeof(AudioSource), typeof(GridLayoutGroup), typeof(FixGridLayout));
+        Alphabets alphabets = lettersObject.AddComponent<Alphabets>();
+        alphabets.dynamicContent = letterPrefab;
+        alphabets.alphabetLetters = letterArt.Append(Art("refresh")).ToArray();
+        alphabets.alphabetClip = letterSounds;
+        alphabets.characterButton = animalArt;
+        GameObject bigLetter = Make("BigLetter", gameOne, typeof(Text), typeof(Animator), typeof(Button));
+        BigCharacter bigCharacter = BigCharacter("BigCharacter", gameOne, animalArt, animalSounds, letterSounds);
+        BigLetter bigLetterScript = bigLetter.AddComponent<BigLetter>();
+        bigLetterScript.BigCharacter = bigCharacter.gameObject;
+        bigLetterScript.Background = background;
+        bigCharacter.BigLetter = bigLetter;
+        alphabets.BigLetter = bigLetter;
+        alphabets.BigCharacter = bigCharacter.gameObject;
         Button("Back", gameOne, homeButton.GameOneButtonClick);
 
         GameObject gameTwo = Root("GameTwo");
@@ -112,6 +138,18 @@ public static class Scene
         go.Homepage = home;
         go.GamePage = games;
         beginScript.game = games;
+    }
+
+    static BigCharacter BigCharacter(string name, GameObject parent, Sprite[] animalArt, AudioClip[] animalSounds, AudioClip[] letterSounds)
+    {
+        GameObject made = Make(name, parent, typeof(AudioSource));
+        BigCharacter character = name == "BigCharacter" ? made.AddComponent<BigCharacter>() : made.AddComponent<Game2BigCharacter>();
+        character.ImageCharacterArray = animalArt;
+        character.AnimalSounds = animalSounds;
+        character.AlphabetSounds = letterSounds;
+        character.CharacterImage = Make("CharacterImage", made, typeof(Image), typeof(Button));
+        character.CharacterText = Make("CharacterText", made, typeof(Text));
+        return character;
     }
 
     static GameObject Root(string name)

@@ -43,7 +43,7 @@ public class GameTests
         Player.Run(2f);
         Assert.Null(Find("Home"));
 
-        GameObject home = Scene.Roots[2].transform.GetChild(0).gameObject;
+        GameObject home = Scene.Roots.First(root => root.name == "Canvas").transform.GetChild(0).gameObject;
         home.GetComponent<Home>().HomeButtonOnClick(Time.time, Find("Games"));
         Player.Run(0.5f);
         Assert.True(Rect("Home").anchoredPosition.y > 0);
@@ -129,6 +129,62 @@ public class GameTests
             Console.SetError(standardError);
         }
         Assert.Contains("Banner 320x50 at Bottom", log.ToString());
+    }
+
+    static string Shows(string name)
+    {
+        return Find(name).GetComponent<Image>().sprite.name;
+    }
+
+    static void Open(string game)
+    {
+        OpenGames();
+        Program.Command("click " + game);
+        Player.Run(0.2f);
+    }
+
+    [Fact]
+    public void LetterTapShowsItsAnimalAndColourThenRefreshTurnsTheOthers()
+    {
+        Open("GameOne");
+        Program.Command("click b");
+        Player.Frame();
+        AudioSource letters = Find("Letters").GetComponent<AudioSource>();
+        Assert.Equal("b", letters.clip.name);
+        Assert.True(letters.isPlaying);
+        Assert.Equal("B", Find("BigLetter").GetComponent<Text>().text);
+        Assert.Equal("Show", Find("BigLetter").GetComponent<Animator>().state);
+        Assert.Equal("bear", Shows("CharacterImage"));
+        Assert.Equal("BEAR", Find("CharacterText").GetComponent<Text>().text);
+        Player.Run(0.75f);
+        Assert.Equal("bear", Shows("b"));
+        Assert.Equal(BG.GetBackgroundColor("b"), (Color32)Find("Background").GetComponent<Image>().color);
+
+        Program.Command("click BigLetter");
+        Assert.Equal("bear", Find("BigCharacter").GetComponent<AudioSource>().clip.name);
+        Assert.True(Find("BigCharacter").GetComponent<AudioSource>().isPlaying);
+
+        Program.Command("click c");
+        Player.Run(1.1f);
+        Assert.Equal("b", Shows("b"));
+        Assert.Equal("chicken", Shows("c"));
+        Assert.Equal(BG.GetBackgroundColor("c"), (Color32)Find("Background").GetComponent<Image>().color);
+
+        Program.Command("click refresh");
+        Player.Run(1f);
+        Assert.Equal("aligator", Shows("a"));
+        Assert.Equal("c", Shows("c"));
+        Program.Command("click refresh");
+        Player.Run(1f);
+        Assert.Equal("a", Shows("a"));
+        Assert.Equal("chicken", Shows("c"));
+    }
+
+    [Fact]
+    public void LetterCellsFitTheScreen()
+    {
+        Open("GameOne");
+        Assert.Equal(new Vector2(356, 356), Find("Letters").GetComponent<GridLayoutGroup>().cellSize);
     }
 
     [Fact]

@@ -99,7 +99,7 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
-            double d = Math.Round(radians * 180 / Math.PI, 4) % 360;
+            double d = Math.Round(radians * 180 / Math.PI, 4) % 360 + 0.0;
             return (float)(d < 0 ? d + 360 : d);
         }
     }

@@ -110,6 +110,26 @@ public static class Scene
         GameObject gameTwo = Root("GameTwo");
         Rect(gameTwo).sizeDelta = new Vector2(Screen.width, Screen.height);
         gameTwo.SetActive(false);
+        GameObject background2 = Make("Background", gameTwo, typeof(Image), typeof(BG));
+        Stretch(background2);
+        GameObject status = Make("Status", gameTwo, typeof(Image));
+        BgStatus bgStatus = status.AddComponent<BgStatus>();
+        bgStatus.right = Frames("right");
+        bgStatus.wrong = Frames("wrong");
+        bgStatus.idle = Frames("idle");
+        PuzzleGame puzzle = Make("Puzzle", gameTwo, typeof(AudioSource), typeof(GridLayoutGroup), typeof(FixInstanceGridLayout)).AddComponent<PuzzleGame>();
+        puzzle.dynamicContent = letterPrefab;
+        puzzle.alphabetLetters = letterArt;
+        puzzle.alphabetClip = letterSounds;
+        puzzle.characterButton = animalArt;
+        puzzle.SuccessSounds = new[] { Sound("success 1"), Sound("success 2") };
+        puzzle.FailSounds = new[] { Sound("fail 1"), Sound("fail 2") };
+        puzzle.Background = background2;
+        puzzle.BgStatusGameObject = status;
+        puzzle.HomePage = games;
+        puzzle.bigCharacter2 = BigCharacter("BigCharacter2", gameTwo, animalArt, animalSounds, letterSounds).gameObject;
+        Button("Refresh", gameTwo, puzzle.Refresh);
+        Button("HomeButton", gameTwo, puzzle.HomeButton);
 
         GameObject gameThree = Hidden("GameThree", canvas);
         GameOneButton gameThreeBack = gameThree.AddComponent<GameOneButton>();
@@ -130,11 +150,12 @@ public static class Scene
         GameObject transitionObject = Make("Transition", canvas, typeof(Image));
         Stretch(transitionObject);
         Transition transition = transitionObject.AddComponent<Transition>();
-        transition.TransitionSprites = new[] { Art("transition 1"), Art("transition 2"), Art("transition 3") };
+        transition.TransitionSprites = Frames("transition");
         transitionObject.GetComponent<Image>().sprite = transition.TransitionSprites[0];
         transitionObject.SetActive(false);
         foreach (Transition t in new Transition[] { gameButton, homeButton, gameThreeBack, bodyBack }) t.transition1 = transitionObject;
         go.transition1 = transitionObject;
+        puzzle.transition1 = transitionObject;
         go.Homepage = home;
         go.GamePage = games;
         beginScript.game = games;
@@ -206,6 +227,11 @@ public static class Scene
         Sprite sprite = Sprite.Create(new Texture2D(1, 1), new UnityEngine.Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100);
         sprite.name = name;
         return sprite;
+    }
+
+    static Sprite[] Frames(string name)
+    {
+        return new[] { Art(name + " 1"), Art(name + " 2"), Art(name + " 3") };
     }
 
     // Blank placeholder sound of a second, named.

@@ -13,6 +13,11 @@ public class GameTests
         return Program.Active().FirstOrDefault(go => go.name == name);
     }
 
+    static GameObject Root(string name)
+    {
+        return Scene.Roots.First(root => root.name == name);
+    }
+
     static RectTransform Rect(string name)
     {
         return (RectTransform)Find(name).transform;
@@ -43,7 +48,7 @@ public class GameTests
         Player.Run(2f);
         Assert.Null(Find("Home"));
 
-        GameObject home = Scene.Roots.First(root => root.name == "Canvas").transform.GetChild(0).gameObject;
+        GameObject home = Root("Canvas").transform.GetChild(0).gameObject;
         home.GetComponent<Home>().HomeButtonOnClick(Time.time, Find("Games"));
         Player.Run(0.5f);
         Assert.True(Rect("Home").anchoredPosition.y > 0);
@@ -185,6 +190,43 @@ public class GameTests
     {
         Open("GameOne");
         Assert.Equal(new Vector2(356, 356), Find("Letters").GetComponent<GridLayoutGroup>().cellSize);
+    }
+
+    [Fact]
+    public void ListenAndPickAnswersWrongThenRightThenRefreshes()
+    {
+        Open("GameTwo");
+        PuzzleGame puzzle = Find("Puzzle").GetComponent<PuzzleGame>();
+        string answer = puzzle.alphabetLetters[puzzle.RandomSelection].name;
+        Transform[] buttons = puzzle.transform.Cast<Transform>().ToArray();
+        Assert.Equal(4, buttons.Select(b => b.name).Distinct().Count());
+        Assert.StartsWith("idle", Shows("Status"));
+        Assert.Equal(Animals.GetAnimal(answer), Shows("CharacterImage"));
+        Assert.True(Find("BigCharacter2").GetComponent<AudioSource>().isPlaying);
+
+        Program.Command("click " + buttons.First(b => b.name != answer).name);
+        Player.Run(0.75f);
+        Assert.StartsWith("fail", puzzle.GetComponent<AudioSource>().clip.name);
+        Assert.StartsWith("wrong", Shows("Status"));
+        Assert.Equal(BG.GetBackgroundColor("wrong"), (Color32)Find("Background").GetComponent<Image>().color);
+
+        Program.Command("click " + answer);
+        Player.Run(0.75f);
+        Assert.StartsWith("success", puzzle.GetComponent<AudioSource>().clip.name);
+        Assert.StartsWith("right", Shows("Status"));
+        Assert.Equal(BG.GetBackgroundColor("right"), (Color32)Find("Background").GetComponent<Image>().color);
+        Assert.Equal(Animals.GetAnimal(answer), Shows(answer));
+
+        Program.Command("click Refresh");
+        Player.Frame();
+        Assert.Equal(4, puzzle.transform.childCount);
+        Assert.DoesNotContain(puzzle.transform.Cast<Transform>(), buttons.Contains);
+        Assert.Equal(Animals.GetAnimal(puzzle.alphabetLetters[puzzle.RandomSelection].name), Shows("CharacterImage"));
+
+        Program.Command("click HomeButton");
+        Player.Run(0.2f);
+        Assert.False(Root("GameTwo").activeSelf);
+        Assert.NotNull(Find("Games"));
     }
 
     [Fact]

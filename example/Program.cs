@@ -72,7 +72,7 @@ public static class Program
         string line = new string(' ', depth * 2) + go.name;
         RectTransform rect = (RectTransform)go.transform;
         if (go.GetComponent<Image>() is Image image) line += (image.sprite ? " image=" + image.sprite.name : "") + Tint(image.color);
-        if (go.GetComponent<RawImage>() is RawImage raw) line += " texture=" + raw.texture?.name + Tint(raw.color) + " uv=" + raw.uvRect;
+        if (go.GetComponent<RawImage>() is RawImage raw) line += (raw.texture ? " texture=" + raw.texture.name : "") + Tint(raw.color) + (raw.uvRect.width < 1 ? " uv=" + V(raw.uvRect.x, raw.uvRect.y, raw.uvRect.width, raw.uvRect.height) : "");
         if (go.GetComponent<Text>() is Text text) line += " text=\"" + text.text + "\"";
         if (rect.localPosition.x != 0 || rect.localPosition.y != 0) line += " pos=" + V(rect.localPosition.x, rect.localPosition.y);
         Vector3 angles = rect.eulerAngles;

@@ -28,6 +28,10 @@ public static class Scene
         AudioClip[] letterSounds = letters.Select(Sound).ToArray();
         AudioClip[] animalSounds = letters.Select(letter => Sound(Animals.GetAnimal(letter))).ToArray();
 
+        GameObject tilePrefab = Make("Tile", prefabs, typeof(Button), typeof(ButtonRotation));
+        Make("Background", tilePrefab, typeof(RawImage));
+        Make("Animal", tilePrefab, typeof(RawImage));
+
         GameObject canvas = Root("Canvas");
         Rect(canvas).sizeDelta = new Vector2(Screen.width, Screen.height);
 
@@ -134,6 +138,12 @@ public static class Scene
         GameObject gameThree = Hidden("GameThree", canvas);
         GameOneButton gameThreeBack = gameThree.AddComponent<GameOneButton>();
         gameThreeBack.to = games;
+        GameObject puzzle2 = Make("Puzzle2", gameThree, typeof(RawImage));
+        Stretch(puzzle2);
+        Puzzlegame2_Background tiles = puzzle2.AddComponent<Puzzlegame2_Background>();
+        tiles.buttonPart = tilePrefab;
+        tiles.Animals = animalArt.Select(sprite => new Texture2D(1, 1) { name = sprite.name }).ToArray();
+        Button("Change", gameThree, tiles.ChangeRandomize);
         Button("Back", gameThree, gameThreeBack.ButtonClick);
 
         GameObject bodyGame = Hidden("BodyGame", canvas);

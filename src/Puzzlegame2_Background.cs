@@ -32,11 +32,11 @@ public class Puzzlegame2_Background : BG {
 	private bool isActiveChangeButton;
 
 	/// <summary>
-	/// Random.Range excludes its upper bound, so this yields only "a" to "y", never "z".
+	/// Random.Range excludes its upper bound, 26, so this yields any letter "a" to "z".
 	/// </summary>
 	static string getaRandomAlphabet(){	
-		//calcutes to random number between A to Y
-		char a = (char)('A' + Random.Range(0, 25));	  
+		//calcutes to random number between A to Z
+		char a = (char)('A' + Random.Range(0, 26));	  
 		return a.ToString().ToLower();
 		}
 

@@ -230,6 +230,23 @@ public class GameTests
     }
 
     [Fact]
+    public void TilePuzzleRoundShowsOneAnimalInQuarterTurnsAndATapTurnsATile()
+    {
+        Open("GameThree");
+        Player.Run(3f);
+        Transform[] tiles = Find("Puzzle2").transform.Cast<Transform>().ToArray();
+        Assert.Equal(12, tiles.Length);
+        Assert.Single(tiles.Select(tile => tile.GetChild(1).GetComponent<RawImage>().texture).Distinct());
+        Assert.NotNull(tiles[0].GetChild(1).GetComponent<RawImage>().texture);
+        Assert.All(tiles, tile => Assert.Equal(0f, tile.eulerAngles.z % 90));
+
+        float before = Find("Matrix 0,0").transform.eulerAngles.z;
+        Program.Command("click Matrix 0,0");
+        Player.Run(1f);
+        Assert.Equal((before + 90) % 360, Find("Matrix 0,0").transform.eulerAngles.z);
+    }
+
+    [Fact]
     public void EaseInRunsFromValueToZeroAndOutGrows()
     {
         Assert.Equal(100f, Anim.Ease.In(100f, 3f, -0.5f, 2f));

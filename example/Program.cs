@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Program
@@ -30,16 +31,42 @@ public static class Program
                 if (button == null) Console.WriteLine("nothing active to click is named " + rest);
                 else Safely(button.GetComponent<Button>().onClick.Invoke);
                 break;
+            case "drag":
+            case "drop":
+                string[] args = rest.Split(' ');
+                GameObject piece = Active().FirstOrDefault(go => go.name == args[0] && go.GetComponent<IBeginDragHandler>() != null);
+                GameObject slot = words[0] == "drop" && args.Length > 1 ? GameObject.Find(args[1]) : null;
+                if (piece == null || (words[0] == "drop" && slot?.GetComponent<IDropHandler>() == null))
+                {
+                    Console.WriteLine("nothing active to drag or drop on is named " + rest);
+                    break;
+                }
+                PointerEventData pointer = new PointerEventData();
+                Safely(() => piece.GetComponent<IBeginDragHandler>().OnBeginDrag(pointer));
+                if (slot != null) Safely(() => slot.GetComponent<IDropHandler>().OnDrop(pointer));
+                else
+                {
+                    Input.mousePosition = new Vector3(Number(args[1]), Number(args[2]));
+                    Safely(() => piece.GetComponent<IDragHandler>().OnDrag(pointer));
+                }
+                Safely(() => piece.GetComponent<IEndDragHandler>().OnEndDrag(pointer));
+                if (slot == null) Player.Frame();
+                break;
             case "wait":
-                Player.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                Player.Run(Number(rest));
                 break;
             case "show":
                 foreach (GameObject root in Scene.Roots) Show(root, 0);
                 break;
             default:
-                Console.WriteLine("commands: click NAME, wait SECONDS, show");
+                Console.WriteLine("commands: click NAME, drag NAME X Y, drop NAME SLOT, wait SECONDS, show");
                 break;
         }
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
     // Every active object of the scene, depth first.
@@ -73,6 +100,7 @@ public static class Program
         RectTransform rect = (RectTransform)go.transform;
         if (go.GetComponent<Image>() is Image image) line += (image.sprite ? " image=" + image.sprite.name : "") + Tint(image.color);
         if (go.GetComponent<RawImage>() is RawImage raw) line += (raw.texture ? " texture=" + raw.texture.name : "") + Tint(raw.color) + (raw.uvRect.width < 1 ? " uv=" + V(raw.uvRect.x, raw.uvRect.y, raw.uvRect.width, raw.uvRect.height) : "");
+        if (go.GetComponent<SpriteRenderer>() is SpriteRenderer sprite) line += " sprite=" + sprite.sprite?.name + Tint(sprite.color);
         if (go.GetComponent<Text>() is Text text) line += " text=\"" + text.text + "\"";
         if (rect.localPosition.x != 0 || rect.localPosition.y != 0) line += " pos=" + V(rect.localPosition.x, rect.localPosition.y);
         Vector3 angles = rect.eulerAngles;
@@ -83,6 +111,8 @@ public static class Program
         if (go.GetComponent<GridLayoutGroup>() is GridLayoutGroup grid) line += " cells=" + V(grid.cellSize.x, grid.cellSize.y) + " columns=" + grid.constraintCount;
         if (go.GetComponent<AudioSource>() is AudioSource audio) line += " clip=" + audio.clip?.name + (audio.isPlaying ? " playing" : "");
         if (go.GetComponent<Animator>() is Animator animator) line += " animator=" + animator.state;
+        if (go.GetComponent<ParticleSystem>() is ParticleSystem particles) line += particles.isPlaying ? " particles playing" : " particles stopped";
+        if (go.GetComponent<Collider2D>()?.Box() is UnityEngine.Rect box) line += " collider=" + V(box.x, box.y, box.width, box.height);
         if (go.GetComponent<Button>() is Button button && !button.interactable) line += " not-interactable";
         Console.WriteLine(line);
         foreach (Transform child in go.transform) Show(child.gameObject, depth + 1);

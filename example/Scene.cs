@@ -31,6 +31,10 @@ public static class Scene
         GameObject tilePrefab = Make("Tile", prefabs, typeof(Button), typeof(ButtonRotation));
         Make("Background", tilePrefab, typeof(RawImage));
         Make("Animal", tilePrefab, typeof(RawImage));
+        GameObject bodySlot = Make("BodySlot", prefabs, typeof(SpriteRenderer), typeof(FixSize600x800));
+        bodySlot.GetComponent<SpriteRenderer>().color = new Color(0.3f, 0.3f, 0.3f);
+        GameObject partSlot = Make("PartSlot", prefabs, typeof(Slot));
+        Make("Part", partSlot, typeof(Image), typeof(Drag), typeof(CanvasGroup));
 
         GameObject canvas = Root("Canvas");
         Rect(canvas).sizeDelta = new Vector2(Screen.width, Screen.height);
@@ -149,6 +153,17 @@ public static class Scene
         GameObject bodyGame = Hidden("BodyGame", canvas);
         BodyTranstion bodyBack = bodyGame.AddComponent<BodyTranstion>();
         bodyBack.to = games;
+        GameObject body = Make("Body", bodyGame, typeof(BodyParts));
+        Stretch(body);
+        GameObject fullBody = Make("FullBody", body);
+        Rect(fullBody).sizeDelta = new Vector2(600, 800);
+        fullBody.AddComponent<FullBody>().slot = bodySlot;
+        GameObject partsPanel = Make("PartsPanel", body);
+        Rect(partsPanel).localPosition = new Vector3(0, -700);
+        Parts parts = Make("Parts", partsPanel).AddComponent<Parts>();
+        parts.slot = partSlot;
+        parts.particle1 = Make("Confetti", bodyGame, typeof(ParticleSystem), typeof(Confetti));
+        Button("Next", bodyGame, body.GetComponent<BodyParts>().Reload);
         Button("Back", bodyGame, bodyBack.ButtonClick);
 
         gameButton.GameOne = gameOne;
@@ -193,7 +208,7 @@ public static class Scene
     static GameObject Make(string name, GameObject parent, params Type[] components)
     {
         GameObject made = new GameObject(name);
-        made.transform.SetParent(parent.transform);
+        made.transform.SetParent(parent.transform, false);
         foreach (Type type in components) made.AddComponent(type);
         return made;
     }

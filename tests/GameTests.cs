@@ -246,6 +246,58 @@ public class GameTests
         Assert.Equal((before + 90) % 360, Find("Matrix 0,0").transform.eulerAngles.z);
     }
 
+    static Transform[] Slots()
+    {
+        return Find("Parts").transform.Cast<Transform>().ToArray();
+    }
+
+    static Color Layer(string name)
+    {
+        return Find("FullBody").transform.Cast<Transform>().First(layer => layer.name == name).GetComponent<SpriteRenderer>().color;
+    }
+
+    [Fact]
+    public void PlacingBothPiecesPlaysTheConfettiAndNextLoadsAnotherAnimal()
+    {
+        Open("Body");
+        Assert.Equal(new[] { "body", "head" }, Find("FullBody").transform.Cast<Transform>().Select(layer => layer.name));
+        Assert.Equal(new[] { "body", "head" }, Slots().Select(slot => slot.GetChild(0).name));
+        ParticleSystem confetti = Find("Confetti").GetComponent<ParticleSystem>();
+
+        Program.Command("drag head 0 0.25");
+        Assert.Equal(new Color(1, 1, 1), Layer("head"));
+        Assert.Equal(0, Slots()[1].childCount);
+        Assert.False(confetti.isPlaying);
+        Program.Command("drag body 0 -0.25");
+        Assert.Equal(new Color(1, 1, 1), Layer("body"));
+        Assert.True(confetti.isPlaying);
+
+        Transform[] before = Slots();
+        Program.Command("click Next");
+        Player.Frame();
+        Assert.NotEqual("b", Find("Body").GetComponent<BodyParts>().selectedAlphabet);
+        Assert.Equal(2, Slots().Length);
+        Assert.DoesNotContain(Slots(), before.Contains);
+        Assert.Equal(2, Find("FullBody").transform.childCount);
+    }
+
+    [Fact]
+    public void APieceOffItsPlaceGoesBackAndDropsIntoASlotWithOneItem()
+    {
+        Open("Body");
+        Color dimmed = Layer("head");
+        foreach (string place in new[] { "drag head 0 -0.25", "drag head 5 5" })
+        {
+            Program.Command(place);
+            Assert.Equal("head", Slots()[1].GetChild(0).name);
+            Assert.Equal(0f, Slots()[1].GetChild(0).localPosition.y);
+            Assert.Equal(dimmed, Layer("head"));
+            Assert.Equal(dimmed, Layer("body"));
+        }
+        Program.Command("drop head Slot_1");
+        Assert.Equal(new[] { "body", "head" }, Slots()[0].Cast<Transform>().Select(piece => piece.name));
+    }
+
     [Fact]
     public void EaseInRunsFromValueToZeroAndOutGrows()
     {

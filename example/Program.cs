@@ -1,7 +1,6 @@
 // Plays Unity's part: builds the scene, runs a frame, then turns typed commands into taps, waits
 // and a print of what the screen shows. Debug.Log goes to standard error, as Unity's player log.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -27,36 +26,37 @@ public static class Program
             case "":
                 break;
             case "click":
-                GameObject button = Active().FirstOrDefault(go => go.name == rest && go.GetComponent<Button>() is Button b && b.interactable);
+                GameObject button = Player.ActiveObjects().FirstOrDefault(go => go.name == rest && go.GetComponent<Button>() is Button b && b.interactable);
                 if (button == null) Console.WriteLine("nothing active to click is named " + rest);
                 else Safely(button.GetComponent<Button>().onClick.Invoke);
                 break;
             case "drag":
             case "drop":
                 string[] args = rest.Split(' ');
-                GameObject piece = Active().FirstOrDefault(go => go.name == args[0] && go.GetComponent<IBeginDragHandler>() != null);
-                GameObject slot = words[0] == "drop" && args.Length > 1 ? GameObject.Find(args[1]) : null;
-                if (piece == null || (words[0] == "drop" && slot?.GetComponent<IDropHandler>() == null))
+                GameObject piece = Player.ActiveObjects().FirstOrDefault(go => go.name == args[0] && go.GetComponent<IBeginDragHandler>() != null);
+                bool drop = words[0] == "drop";
+                GameObject slot = drop && args.Length == 2 ? GameObject.Find(args[1]) : null;
+                if (piece == null || (drop ? slot?.GetComponent<IDropHandler>() == null : args.Length != 3))
                 {
                     Console.WriteLine("nothing active to drag or drop on is named " + rest);
                     break;
                 }
                 PointerEventData pointer = new PointerEventData();
                 Safely(() => piece.GetComponent<IBeginDragHandler>().OnBeginDrag(pointer));
-                if (slot != null) Safely(() => slot.GetComponent<IDropHandler>().OnDrop(pointer));
+                if (drop) Safely(() => slot.GetComponent<IDropHandler>().OnDrop(pointer));
                 else
                 {
                     Input.mousePosition = new Vector3(Number(args[1]), Number(args[2]));
                     Safely(() => piece.GetComponent<IDragHandler>().OnDrag(pointer));
                 }
                 Safely(() => piece.GetComponent<IEndDragHandler>().OnEndDrag(pointer));
-                if (slot == null) Player.Frame();
+                if (!drop) Player.Frame();
                 break;
             case "wait":
                 Player.Run(Number(rest));
                 break;
             case "show":
-                foreach (GameObject root in Scene.Roots) Show(root, 0);
+                foreach (GameObject root in Player.roots.ToList()) Show(root, 0);
                 break;
             default:
                 Console.WriteLine("commands: click NAME, drag NAME X Y, drop NAME SLOT, wait SECONDS, show");
@@ -67,17 +67,6 @@ public static class Program
     static float Number(string text)
     {
         return float.Parse(text, CultureInfo.InvariantCulture);
-    }
-
-    // Every active object of the scene, depth first.
-    public static IEnumerable<GameObject> Active()
-    {
-        return Scene.Roots.SelectMany(Tree).Where(go => go.activeInHierarchy);
-    }
-
-    static IEnumerable<GameObject> Tree(GameObject go)
-    {
-        return new[] { go }.Concat(go.transform.Cast<Transform>().SelectMany(child => Tree(child.gameObject)));
     }
 
     // As Unity does, an exception in a handler is logged and the game goes on.

@@ -1,7 +1,6 @@
 // Plays Unity's part: builds in code the scene that Unity would load, with blank placeholder art and
 // sound, and sets each public field as the inspector would.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
@@ -9,17 +8,14 @@ using UnityEngine.UI;
 
 public static class Scene
 {
-    public static readonly List<GameObject> Roots = new List<GameObject>();
-
     public static void Build()
     {
         Player.Clear();
-        Roots.Clear();
         Screen.SetResolution(1080, 1920, false);
 
-        Root("Main Camera").AddComponent<Camera>();
-        Root("Ads").AddComponent<AdsBanner>();
-        GameObject prefabs = Root("Prefabs");
+        new GameObject("Main Camera").AddComponent<Camera>();
+        new GameObject("Ads").AddComponent<AdsBanner>();
+        GameObject prefabs = new GameObject("Prefabs");
         prefabs.SetActive(false);
         GameObject letterPrefab = Make("Letter", prefabs, typeof(Image), typeof(Button));
         string[] letters = Enumerable.Range(0, 26).Select(i => ((char)('a' + i)).ToString()).ToArray();
@@ -36,7 +32,7 @@ public static class Scene
         GameObject partSlot = Make("PartSlot", prefabs, typeof(Slot));
         Make("Part", partSlot, typeof(Image), typeof(Drag), typeof(CanvasGroup));
 
-        GameObject canvas = Root("Canvas");
+        GameObject canvas = new GameObject("Canvas");
         Rect(canvas).sizeDelta = new Vector2(Screen.width, Screen.height);
 
         // Home
@@ -106,7 +102,7 @@ public static class Scene
         alphabets.alphabetClip = letterSounds;
         alphabets.characterButton = animalArt;
         GameObject bigLetter = Make("BigLetter", gameOne, typeof(Text), typeof(Animator), typeof(Button));
-        BigCharacter bigCharacter = BigCharacter("BigCharacter", gameOne, animalArt, animalSounds, letterSounds);
+        BigCharacter bigCharacter = Character<BigCharacter>("BigCharacter", gameOne, animalArt, animalSounds, letterSounds);
         BigLetter bigLetterScript = bigLetter.AddComponent<BigLetter>();
         bigLetterScript.BigCharacter = bigCharacter.gameObject;
         bigLetterScript.Background = background;
@@ -115,7 +111,7 @@ public static class Scene
         alphabets.BigCharacter = bigCharacter.gameObject;
         Button("Back", gameOne, homeButton.GameOneButtonClick);
 
-        GameObject gameTwo = Root("GameTwo");
+        GameObject gameTwo = new GameObject("GameTwo");
         Rect(gameTwo).sizeDelta = new Vector2(Screen.width, Screen.height);
         gameTwo.SetActive(false);
         GameObject background2 = Make("Background", gameTwo, typeof(Image), typeof(BG));
@@ -135,7 +131,7 @@ public static class Scene
         puzzle.Background = background2;
         puzzle.BgStatusGameObject = status;
         puzzle.HomePage = games;
-        puzzle.bigCharacter2 = BigCharacter("BigCharacter2", gameTwo, animalArt, animalSounds, letterSounds).gameObject;
+        puzzle.bigCharacter2 = Character<Game2BigCharacter>("BigCharacter2", gameTwo, animalArt, animalSounds, letterSounds).gameObject;
         Button("Refresh", gameTwo, puzzle.Refresh);
         Button("HomeButton", gameTwo, puzzle.HomeButton);
 
@@ -186,23 +182,16 @@ public static class Scene
         beginScript.game = games;
     }
 
-    static BigCharacter BigCharacter(string name, GameObject parent, Sprite[] animalArt, AudioClip[] animalSounds, AudioClip[] letterSounds)
+    static T Character<T>(string name, GameObject parent, Sprite[] animalArt, AudioClip[] animalSounds, AudioClip[] letterSounds) where T : BigCharacter
     {
         GameObject made = Make(name, parent, typeof(AudioSource));
-        BigCharacter character = name == "BigCharacter" ? made.AddComponent<BigCharacter>() : made.AddComponent<Game2BigCharacter>();
+        T character = made.AddComponent<T>();
         character.ImageCharacterArray = animalArt;
         character.AnimalSounds = animalSounds;
         character.AlphabetSounds = letterSounds;
         character.CharacterImage = Make("CharacterImage", made, typeof(Image), typeof(Button));
         character.CharacterText = Make("CharacterText", made, typeof(Text));
         return character;
-    }
-
-    static GameObject Root(string name)
-    {
-        GameObject root = new GameObject(name);
-        Roots.Add(root);
-        return root;
     }
 
     static GameObject Make(string name, GameObject parent, params Type[] components)

@@ -10,12 +10,12 @@ public class GameTests
 {
     static GameObject Find(string name)
     {
-        return Program.Active().FirstOrDefault(go => go.name == name);
+        return Player.ActiveObjects().FirstOrDefault(go => go.name == name);
     }
 
     static GameObject Root(string name)
     {
-        return Scene.Roots.First(root => root.name == name);
+        return Player.roots.First(root => root.name == name);
     }
 
     static RectTransform Rect(string name)

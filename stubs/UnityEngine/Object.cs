@@ -152,7 +152,7 @@ namespace UnityEngine
                 if (this is MonoBehaviour b && gameObject.activeInHierarchy && !Player.loading)
                 {
                     if (value) Player.Wake(b);
-                    else Player.Call(b, "OnDisable");
+                    else if (b.onEnabled) Player.Call(b, "OnDisable");
                 }
             }
         }

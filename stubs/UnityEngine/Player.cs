@@ -112,9 +112,7 @@ namespace UnityEngine
                 foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
                 {
                     b.StopAllCoroutines();
-                    if (!b.onEnabled) continue;
-                    b.onEnabled = false;
-                    Call(b, "OnDisable");
+                    if (b.onEnabled) Call(b, "OnDisable");
                 }
             }
         }

@@ -159,7 +159,7 @@ public class Alphabets : MonoBehaviour
         // Control value and rand
         for (int a = 0; a < value; a++)
         {
-            randomNUM[a] = Random.Range(0, alphabetLetters.Length - 1);
+            randomNUM[a] = Random.Range(0, alphabetLetters.Length);
 
             if (!getButton.ContainsKey(alphabetLetters[randomNUM[a]].name))
             {
@@ -173,7 +173,7 @@ public class Alphabets : MonoBehaviour
         }
 
         // Random Selection
-        RandomSelection = randomNUM[Random.Range(0, value - 1)];
+        RandomSelection = randomNUM[Random.Range(0, value)];
     }
 
     // Get Random Selection RandomNUM
@@ -272,6 +272,7 @@ public class Alphabets : MonoBehaviour
                 doTurnAlphabetTurned = turn;
                 return false;
             }
+            return false;
         }
         return true;
     }
@@ -283,21 +284,22 @@ public class Alphabets : MonoBehaviour
         {
             yield return new WaitForEndOfFrame();
             Debug.Log("while");
+            exit = false;
             foreach (GameObject value in getButton.Values)
             {
                 switch (rotate)
                 {
                     case Rotate.positive:
                         if (Clicked == value.name)
-                            exit = TurnPositive(value);
+                            exit |= TurnPositive(value);
                         else
-                            exit = TurnNegative(value);
+                            exit |= TurnNegative(value);
                         break;
                     case Rotate.negative:
                         if (Clicked == value.name)
-                            exit = TurnNegative(value, false, true);
+                            exit |= TurnNegative(value, false, true);
                         else
-                            exit = TurnPositive(value, false);
+                            exit |= TurnPositive(value, false);
                         break;
 
 

@@ -64,8 +64,8 @@ public class Animals : MonoBehaviour
 
     public void ReloadAnimalsParts()
     {   
-        CanvasSprite = Resources.LoadAll<Sprite>("animals/"+GetAnimal(selectedAlphabet)+"-assets/"+noCanvasFolderName);
-        NOCanvasSprite = Resources.LoadAll<Sprite>("animals/"+GetAnimal(selectedAlphabet)+"-assets/"+canvasFolderName);
+        CanvasSprite = Resources.LoadAll<Sprite>("animals/"+GetAnimal(selectedAlphabet)+"-assets/"+canvasFolderName);
+        NOCanvasSprite = Resources.LoadAll<Sprite>("animals/"+GetAnimal(selectedAlphabet)+"-assets/"+noCanvasFolderName);
     }
 
     public static string RandomAlphabet()

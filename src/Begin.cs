@@ -33,7 +33,7 @@ public class Begin : MonoBehaviour
 
         leaf = GameObject.FindGameObjectWithTag("leaf");
         leafRect = leaf.GetComponent<RectTransform>();
-        leafParent = logo.transform.parent.GetComponent<RectTransform>();
+        leafParent = leaf.transform.parent.GetComponent<RectTransform>();
 
         oneAssignmentForLoop = true;
 

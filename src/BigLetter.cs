@@ -31,6 +31,7 @@ public class BigLetter : MonoBehaviour
         Background.GetComponent<BG>().BgColor(letter, lastClicked);
 
         // Set Function for this button
+        gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
         gameObject.GetComponent<Button>().onClick.AddListener(() =>
         {
             ClickBigLetter(letter);

@@ -29,7 +29,7 @@ public class PuzzleGame : Alphabets
 
     private void RandomSelectionClicked()
     {   
-        GetComponent<AudioSource>().clip = SuccessSounds[System.Convert.ToInt16(Time.time%(SuccessSounds.Length-1))];
+        GetComponent<AudioSource>().clip = SuccessSounds[(int)(Time.time%SuccessSounds.Length)];
         GetComponent<AudioSource>().Play();
         BgStatusGameObject.GetComponent<BgStatus>().Animation(BgStatus.Status.right);
         Background.GetComponent<BG>().BgColor("right", activeClick);
@@ -39,7 +39,7 @@ public class PuzzleGame : Alphabets
 
     private void OtherClicked()
     {
-        GetComponent<AudioSource>().clip = FailSounds[System.Convert.ToInt16(Time.time%(FailSounds.Length-1))];
+        GetComponent<AudioSource>().clip = FailSounds[(int)(Time.time%FailSounds.Length)];
         GetComponent<AudioSource>().Play();
         BgStatusGameObject.GetComponent<BgStatus>().Animation(BgStatus.Status.wrong);
         Background.GetComponent<BG>().BgColor("wrong", activeClick);

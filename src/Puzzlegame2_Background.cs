@@ -80,6 +80,8 @@ public class Puzzlegame2_Background : BG {
             //Background Color Alphabet Normalize Mode   
             transform.GetComponent<RawImage>().color = new Color32(255, 255, 255, 255);
         }
+        // Disabling stops the randomize chain, so release its flag for the next OnEnable.
+        isActiveChangeButton = false;
 	}	
 
 	/// <summary>
@@ -114,7 +116,7 @@ public class Puzzlegame2_Background : BG {
 	 
 	private IEnumerator IsDoneRotateRandomingAllButtons(){
 		yield return RotateRandomingAllButtons();
-		// Released only here, after the last rotation, so ChangeRandomize is ignored until then.
+		// Released here, after the last rotation, or on disable, so ChangeRandomize is ignored until then.
 		isActiveChangeButton = false;
 	}
 
@@ -135,9 +137,8 @@ public class Puzzlegame2_Background : BG {
 
         foreach (GameObject animalPart in PuzzleButtonGameObjects.Values)
 		{	
-            // Next excludes its upper bound, so keys run from 1 to Count-1. The highest key is
-            // never picked, and picks may repeat.
-            _RandomButton = random_number.Next(1, PuzzleButtonGameObjects.Values.Count);	
+            // Next excludes its upper bound, so keys run from 1 to Count. Picks may repeat.
+            _RandomButton = random_number.Next(1, PuzzleButtonGameObjects.Values.Count + 1);	
 			yield return PuzzleButtonGameObjects[_RandomButton].gameObject.GetComponent<ButtonRotation>().IsDoneRotate();
 		}
 	}

@@ -13,7 +13,7 @@ public class Slot : MonoBehaviour, IDropHandler
     {
         get
         {
-            if (transform.childCount > 1)
+            if (transform.childCount > 0)
             {
                 return transform.GetChild(0).gameObject;
             }

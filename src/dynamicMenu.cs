@@ -42,6 +42,7 @@ public class DynamicMenu : MonoBehaviour
     /// <param name="time">Current time</param>
     public void MenuEnable(float time)
     {
+        StopAllCoroutines();
         StartCoroutine(Animation(Boolean.Enable));
     }
 
@@ -56,7 +57,7 @@ public class DynamicMenu : MonoBehaviour
         print(value);
         float time = Time.time;
         float lerp = 0f;
-        while (true)
+        while ((Time.time - time) * 2 < 1)
         {
             yield return new WaitForEndOfFrame();
 
@@ -82,6 +83,7 @@ public class DynamicMenu : MonoBehaviour
     /// </summary>
     public void MenuDisable()
     {
+        StopAllCoroutines();
         StartCoroutine(Animation(Boolean.Disable));
     }
 }

@@ -18,6 +18,11 @@ public class GameTests
         return Player.roots.First(root => root.name == name);
     }
 
+    static bool Running(Component owner)
+    {
+        return Player.coroutines.Any(co => co.owner == owner);
+    }
+
     static RectTransform Rect(string name)
     {
         return (RectTransform)Find(name).transform;
@@ -103,6 +108,7 @@ public class GameTests
         Player.Run(0.6f);
         Assert.Equal(270f, Rect("MenuGroup").anchoredPosition.x);
         Assert.Equal(0f, Rect("Header").offsetMax.x);
+        Assert.False(Running(Find("Menu").GetComponent<DynamicMenu>()));
     }
 
     [Fact]
@@ -183,6 +189,20 @@ public class GameTests
         Player.Run(1f);
         Assert.Equal("a", Shows("a"));
         Assert.Equal("chicken", Shows("c"));
+
+        // A refresh right after a tap turns every letter, and the turn ends.
+        Program.Command("click z");
+        Player.Frame();
+        Program.Command("click refresh");
+        Player.Run(1.1f);
+        Assert.Equal("aligator", Shows("a"));
+        Assert.Equal("z", Shows("z"));
+        Program.Command("click z");
+        Player.Run(1.1f);
+        Program.Command("click refresh");
+        Player.Run(1.1f);
+        Assert.Equal("a", Shows("a"));
+        Assert.False(Running(Find("Letters").GetComponent<Alphabets>()));
     }
 
     [Fact]
@@ -223,6 +243,27 @@ public class GameTests
         Assert.DoesNotContain(puzzle.transform.Cast<Transform>(), buttons.Contains);
         Assert.Equal(Animals.GetAnimal(puzzle.alphabetLetters[puzzle.RandomSelection].name), Shows("CharacterImage"));
 
+        // Over many rounds the last letter comes up, and the last button is the answer.
+        bool lastLetter = false, lastButton = false;
+        for (int round = 0; round < 100; round++)
+        {
+            Program.Command("click Refresh");
+            Player.Frame();
+            lastLetter |= puzzle.transform.Cast<Transform>().Any(button => button.name == "z");
+            lastButton |= puzzle.transform.GetChild(3).name == puzzle.alphabetLetters[puzzle.RandomSelection].name;
+        }
+        Assert.True(lastLetter);
+        Assert.True(lastButton);
+
+        // One clip of each kind is enough.
+        puzzle.SuccessSounds = new[] { puzzle.SuccessSounds[1] };
+        puzzle.FailSounds = new[] { puzzle.FailSounds[1] };
+        answer = puzzle.alphabetLetters[puzzle.RandomSelection].name;
+        Program.Command("click " + puzzle.transform.Cast<Transform>().First(b => b.name != answer).name);
+        Assert.Equal(puzzle.FailSounds[0], puzzle.GetComponent<AudioSource>().clip);
+        Program.Command("click " + answer);
+        Assert.Equal(puzzle.SuccessSounds[0], puzzle.GetComponent<AudioSource>().clip);
+
         Program.Command("click HomeButton");
         Player.Run(0.2f);
         Assert.False(Root("GameTwo").activeSelf);
@@ -244,6 +285,14 @@ public class GameTests
         Program.Command("click Matrix 0,0");
         Player.Run(1f);
         Assert.Equal((before + 90) % 360, Find("Matrix 0,0").transform.eulerAngles.z);
+
+        // Leaving during a change, then coming back, still starts a round.
+        Program.Command("click Change");
+        Program.Command("click Back");
+        Player.Run(0.2f);
+        Program.Command("click GameThree");
+        Player.Run(3f);
+        Assert.NotNull(Find("Matrix 0,0").transform.GetChild(1).GetComponent<RawImage>().texture);
     }
 
     static Transform[] Slots()
@@ -282,7 +331,7 @@ public class GameTests
     }
 
     [Fact]
-    public void APieceOffItsPlaceGoesBackAndDropsIntoASlotWithOneItem()
+    public void APieceOffItsPlaceGoesBackAndDropsOnlyIntoAnEmptySlot()
     {
         Open("Body");
         Color dimmed = Layer("head");
@@ -295,7 +344,11 @@ public class GameTests
             Assert.Equal(dimmed, Layer("body"));
         }
         Program.Command("drop head Slot_1");
-        Assert.Equal(new[] { "body", "head" }, Slots()[0].Cast<Transform>().Select(piece => piece.name));
+        Assert.Equal("body", Slots()[0].GetChild(0).name);
+        Assert.Equal("head", Slots()[1].GetChild(0).name);
+        Program.Command("drag body 0 -0.25");
+        Program.Command("drop head Slot_1");
+        Assert.Equal("head", Slots()[0].GetChild(0).name);
     }
 
     [Fact]

@@ -95,18 +95,18 @@ public class Alphabets : MonoBehaviour
         Sprite letter = alphabetLetters[value];
 
         // Make Dynamic Content
-        GameObject gameObject = Instantiate(dynamicContent);
-        gameObject.name = letter.name;
+        GameObject button = Instantiate(dynamicContent);
+        button.name = letter.name;
 
         // Set Sprite 
-        gameObject.GetComponent<Image>().sprite = letter;
+        button.GetComponent<Image>().sprite = letter;
 
         // Set Parent
-        gameObject.transform.SetParent(transform);
-        gameObject.transform.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+        button.transform.SetParent(transform);
+        button.transform.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
         // Add listener on Alphabets
-        gameObject.transform.GetComponent<Button>().onClick.AddListener(() =>
+        button.transform.GetComponent<Button>().onClick.AddListener(() =>
         {
             ButtonClick(letter.name);
         });
@@ -115,13 +115,13 @@ public class Alphabets : MonoBehaviour
         // add Button in getButton
         if (letter.name != "refresh")
         {
-            getButton.Add(letter.name, gameObject);
+            getButton.Add(letter.name, button);
             getButtonCharacter.Add(letter.name, characterButton[value]);
             getButtonAlphabet.Add(letter.name, letter);
             getAlphabetClip.Add(letter.name, alphabetClip[value]);
         }
         else
-            refresh = gameObject;
+            refresh = button;
 
     }
 

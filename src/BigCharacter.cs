@@ -31,7 +31,7 @@ public class BigCharacter : MonoBehaviour
     protected Dictionary<char, AudioClip> fromAlphabettoSound;
 
     // Get AudioClip from Letter
-    protected Dictionary<char, AudioClip> fromLettertoNo;
+    protected Dictionary<char, AudioClip> fromLettertoAlphabetSound;
 
     // Use this for initialization
     void Start()
@@ -46,7 +46,7 @@ public class BigCharacter : MonoBehaviour
         // Define a and sound
         fromAlphabettoSprite = new Dictionary<char, Sprite>();
         fromAlphabettoSound = new Dictionary<char, AudioClip>();
-        fromLettertoNo = new Dictionary<char, AudioClip>();
+        fromLettertoAlphabetSound = new Dictionary<char, AudioClip>();
         char letter = 'a';
 
         // Link sprite and sound
@@ -56,7 +56,7 @@ public class BigCharacter : MonoBehaviour
             //Map
             fromAlphabettoSprite.Add(letter, ImageCharacterArray[_index]);
             fromAlphabettoSound.Add(letter, AnimalSounds[_index]);
-            fromLettertoNo.Add(letter, AlphabetSounds[_index]);
+            fromLettertoAlphabetSound.Add(letter, AlphabetSounds[_index]);
 
             letter++;
         }

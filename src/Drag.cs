@@ -19,10 +19,10 @@ public class Drag : MonoBehaviour,
     public void OnDrag(PointerEventData eventData)
     {
 
-        Vector3 wordPosition = Camera.allCameras[0].ScreenToWorldPoint(Input.mousePosition);
-        transform.position = wordPosition;
+        Vector3 worldPosition = Camera.allCameras[0].ScreenToWorldPoint(Input.mousePosition);
+        transform.position = worldPosition;
 
-        RaycastHit2D hit = Physics2D.Raycast(wordPosition, Vector3.zero);
+        RaycastHit2D hit = Physics2D.Raycast(worldPosition, Vector3.zero);
         if(hit.collider != null && hit.collider.gameObject.name == gameObject.name)
         {
             

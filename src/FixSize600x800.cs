@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class FixSize600x800 : MonoBehaviour
 { 
-    float value;
-    float value2;
+    float width;
+    float height;
     // Start is called before the first frame update
     void Start()
     {
@@ -14,11 +14,11 @@ public class FixSize600x800 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {   
-        value = transform.parent.GetComponent<RectTransform>().rect.height * 3 / 4;
-        value2 = transform.parent.GetComponent<RectTransform>().rect.height;
+        width = transform.parent.GetComponent<RectTransform>().rect.height * 3 / 4;
+        height = transform.parent.GetComponent<RectTransform>().rect.height;
         GetComponent<SpriteRenderer>().size = new Vector2(
-            value,
-            value2
+            width,
+            height
         );
     }
 }

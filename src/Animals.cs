@@ -70,8 +70,7 @@ public class Animals : MonoBehaviour
 
     public static string RandomAlphabet()
     {
-        char temp = '\0';
-        temp = (char) ('A' + Random.Range(0, 26));
-        return temp.ToString().ToLower();
+        char letter = (char) ('A' + Random.Range(0, 26));
+        return letter.ToString().ToLower();
     }
 }

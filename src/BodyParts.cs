@@ -24,8 +24,7 @@ public class BodyParts : Animals
 
     GameObject CreateGameObject ()
     {
-        GameObject obj = Instantiate (new GameObject(), transform) as GameObject;
-        return obj;
+        return Instantiate (new GameObject(), transform);
     }
 
 }

@@ -21,7 +21,7 @@ public class FullBody : MonoBehaviour
     {   
         foreach (Sprite sprite in gameObject.transform.parent.GetComponent<BodyParts>().NOCanvasSprite)
         {
-            GameObject slot2 = Instantiate (slot, transform) as GameObject;
+            GameObject slot2 = Instantiate (slot, transform);
             slot2.name = sprite.name;
             slot2.transform.GetComponent<SpriteRenderer>().name = sprite.name;
             slot2.transform.GetComponent<SpriteRenderer>().sprite = sprite;

@@ -15,7 +15,7 @@ public class Parts : MonoBehaviour
         foreach (Sprite sprite in sprites)
         {   
             slotNumber++;
-            GameObject slot1 = Instantiate (slot, transform) as GameObject;
+            GameObject slot1 = Instantiate (slot, transform);
             slot1.name = "Slot_" + slotNumber;
             slot1.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().name = sprite.name;
             slot1.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite = sprite;
